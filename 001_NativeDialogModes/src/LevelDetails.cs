@@ -1,0 +1,171 @@
+using UnityEngine;
+using System.Collections.Generic;
+public class LevelDetails : MonoBehaviour {
+
+	public GameObject LevelObj;
+	public string MissionNo,MissionName;
+	public List<Component> Text_Level,Stars;
+	public bool Is_TwoLines;
+	public GameObject[] MyStars;
+	public  int ThemeNum;
+	public int StarCount=0;
+	// Use this for initialization
+	void Start () {
+		if(PlayerPrefs.HasKey(MyGameEnums.Ul_Level1_Count)==false) {
+		      PlayerPrefs.SetInt(MyGameEnums.Ul_Level1_Count,1);    
+		 }
+		 if(PlayerPrefs.HasKey(MyGameEnums.Ul_Level2_Count)==false) {
+		     PlayerPrefs.SetInt(MyGameEnums.Ul_Level2_Count,1);    
+		 }
+		 if(PlayerPrefs.HasKey(MyGameEnums.Ul_Level3_Count)==false) {
+		     PlayerPrefs.SetInt(MyGameEnums.Ul_Level3_Count,1);        
+		 }
+		for(int i=0;i<60;i++){
+			if(PlayerPrefs.HasKey(MyGameEnums.LevelStars[i])==false) {
+				PlayerPrefs.SetInt(MyGameEnums.LevelStars[i],0);    
+			}
+		}		 
+		Text_Level = new List<Component>( LevelObj.GetComponentsInChildren(typeof (GUIText)) );
+		Stars = new List<Component>( LevelObj.GetComponentsInChildren(typeof (GUITexture)) );
+
+		if(ThemeNum==1){
+			if(PlayerPrefs.GetInt(MyGameEnums.Ul_Level1_Count) >= int.Parse(MissionNo)){
+				
+				if(Is_TwoLines){
+					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName.ToString(); 
+				}
+				else{
+					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName.ToString(); 
+				}
+				
+				Text_Level[0].GetComponent<GUIText>().color =Color.black;
+				
+				StarCount=PlayerPrefs.GetInt(MyGameEnums.LevelStars[int.Parse(MissionNo)-1]);
+				Load_Stars();
+			}
+			else{
+				Text_Level[0].GetComponent<GUIText>().text ="-- Locked --"; 
+				StarCount =0;
+				Load_Stars();
+				
+			}
+		}
+		if(ThemeNum==2){
+			if(PlayerPrefs.GetInt(MyGameEnums.Ul_Level2_Count) >= int.Parse(MissionNo)){
+				
+				if(Is_TwoLines){
+					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName.ToString(); 
+				}
+				else{
+					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName.ToString(); 
+				}
+				
+				Text_Level[0].GetComponent<GUIText>().color =Color.black;
+				
+				StarCount=PlayerPrefs.GetInt(MyGameEnums.LevelStars[int.Parse(MissionNo)+(20-1)]);
+				Load_Stars();
+			}
+			else{
+				Text_Level[0].GetComponent<GUIText>().text ="-- Locked --"; 
+				StarCount =0;
+				Load_Stars();
+				
+			}
+		}
+		if(ThemeNum==3){
+			if(PlayerPrefs.GetInt(MyGameEnums.Ul_Level3_Count) >= int.Parse(MissionNo)){
+				
+				if(Is_TwoLines){
+					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName.ToString(); 
+				}
+				else{
+					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName.ToString(); 
+				}
+				
+				Text_Level[0].GetComponent<GUIText>().color =Color.black;
+				
+				StarCount=PlayerPrefs.GetInt(MyGameEnums.LevelStars[int.Parse(MissionNo)+(40-1)]);
+				Load_Stars();
+			}
+			else{
+				Text_Level[0].GetComponent<GUIText>().text ="-- Locked --"; 
+				StarCount =0;
+				Load_Stars();
+				
+			}
+		}
+
+		Text_Level[1].GetComponent<GUIText>().text =MissionNo.ToString();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	public void Load_Stars(){
+		int i = 0;
+		for(int j =0; j< Stars.Count;j++)
+		{
+			if(Stars[j].transform.tag =="Stars")
+			{
+				
+				MyStars[i] = Stars[j].gameObject;
+				i++;
+
+				
+				if(i==3){
+					Check_Stars();
+				}
+			}
+		}
+
+	}
+	public void Check_Stars(){
+		
+		if(StarCount ==0)
+		{
+			
+			MyStars[0].gameObject.SetActive(false);
+			MyStars[1].gameObject.SetActive(false);
+			MyStars[2].gameObject.SetActive(false);
+		}
+		else if(StarCount == 1)
+		{
+			MyStars[0].gameObject.SetActive(false);
+			MyStars[1].gameObject.SetActive(true);
+			MyStars[2].gameObject.SetActive(false);
+		}
+		else if(StarCount == 2)
+		{
+			MyStars[0].gameObject.SetActive(true);
+			MyStars[1].gameObject.SetActive(false);
+			MyStars[2].gameObject.SetActive(false);
+		}
+		else if(StarCount == 3)
+		{
+			MyStars[0].gameObject.SetActive(false);
+			MyStars[1].gameObject.SetActive(false);
+			MyStars[2].gameObject.SetActive(true);
+		}
+		else if(StarCount == 12)
+		{
+			MyStars[0].gameObject.SetActive(true);
+			MyStars[1].gameObject.SetActive(true);
+			MyStars[2].gameObject.SetActive(false);
+		}
+		else if(StarCount == 123)
+		{
+			MyStars[0].gameObject.SetActive(true);
+			MyStars[1].gameObject.SetActive(true);
+			MyStars[2].gameObject.SetActive(true);
+		}
+		else if(StarCount == 13)
+		{
+			MyStars[0].gameObject.SetActive(false);
+			MyStars[1].gameObject.SetActive(true);
+			MyStars[2].gameObject.SetActive(true);
+		}
+	}
+}

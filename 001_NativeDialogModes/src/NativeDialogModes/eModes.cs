@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace NativeDialogModes
+{
+    /// <summary>
+    /// Values are fixed at 0 and 1, so reordering leaves stored numbers unchanged.
+    /// </summary>
+    public enum eModes
+    {
+        WEBVIEW_DIALOG_MODE = 0,
+        FAST_APP_SWITCH_SHARE_DIALOG = 1
+    }
+}
