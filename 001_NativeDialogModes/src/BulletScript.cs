@@ -50,10 +50,6 @@ public class BulletScript : MonoBehaviour
             ShootBullet();
         }
 
-        if (Input.GetMouseButtonDown(0))
-        {
-            ButtonEventDown(Input.mousePosition);
-        }
         // Runs every frame so the crosshair and enemy info follow the aim even between shots.
         FindingTarget();
 
@@ -69,7 +65,7 @@ public class BulletScript : MonoBehaviour
     {
         if (Btn_Shoot.GetScreenRect().Contains(Pos))
         {
-
+            ShootBullet();
         }
 
         if (Btn_Store.GetScreenRect().Contains(Pos))
@@ -85,7 +81,7 @@ public class BulletScript : MonoBehaviour
                 // goes through Loading_T1 into Menu.
                 PlayerPrefs.SetInt(MyGameEnums.CameFrom, 5);
                 LoadingScreenManager.LoadingPage = 6;
-                LoadingT1.levelName = "Menu";
+                Loading_RS.levelName = "Menu";
                 Application.LoadLevel("Loading_T1");
             }
         }

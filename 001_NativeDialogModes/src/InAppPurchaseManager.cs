@@ -13,6 +13,7 @@ public class InAppPurchaseManager : MonoBehaviour {
 	};
 	
 	public static List<string> prices = new List<string>();
+	static bool Is_Listening = false;
 	
 	#endregion
 	// Use this for initialization
@@ -26,6 +27,9 @@ public class InAppPurchaseManager : MonoBehaviour {
 		
 		base64EncodedPublicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY"	;
 		GoogleIAB.init(base64EncodedPublicKey);
+		// The events are static: each menu visit adding its handlers again would pay every purchase once per visit.
+		if (!Is_Listening) {
+		Is_Listening = true;
 		GoogleIABManager.billingSupportedEvent += billingSupportedEvent;
 		GoogleIABManager.billingNotSupportedEvent += billingNotSupportedEvent;
 		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
@@ -34,6 +38,7 @@ public class InAppPurchaseManager : MonoBehaviour {
 		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 		GoogleIABManager.consumePurchaseSucceededEvent += consumePurchaseSucceededEvent;
 		GoogleIABManager.consumePurchaseFailedEvent += consumePurchaseFailedEvent;
+		}
 		Invoke("initQueryInventory",5);
 		#endregion
 	}

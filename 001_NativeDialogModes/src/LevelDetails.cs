@@ -9,6 +9,7 @@ public class LevelDetails : MonoBehaviour {
 	public GameObject[] MyStars;
 	public  int ThemeNum;
 	public int StarCount=0;
+	bool Is_LevelBtn=false;
 	// Use this for initialization
 	void Start () {
 		if(PlayerPrefs.HasKey(MyGameEnums.Ul_Level1_Count)==false) {
@@ -101,7 +102,33 @@ public class LevelDetails : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		if (Input.GetMouseButtonDown(0)) {
+			Is_LevelBtn=LevelObj.GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition);
+		}
+		if (Input.GetMouseButtonUp(0)) {
+			// A tap is a press and release on the level, not a drag of the list, nor a tap behind a popup.
+			if(Is_LevelBtn && LevelObj.GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition) && !Swipe_Slider_SL1.myScript.isMoving && !RewardNewBie.Is_InRewardPage){
+				Level_Tap();
+			}
+			Is_LevelBtn=false;
+		}
+	}
+
+	void Level_Tap(){
+		string Ul_Count= ThemeNum==1 ? MyGameEnums.Ul_Level1_Count : ThemeNum==2 ? MyGameEnums.Ul_Level2_Count : MyGameEnums.Ul_Level3_Count;
+		if(PlayerPrefs.GetInt(Ul_Count) < int.Parse(MissionNo)){
+			if(ThemeNum==1) RewardNewBie.myScript.UlT1L_Popup_In();
+			if(ThemeNum==2) RewardNewBie.myScript.UlT2L_Popup_In();
+			if(ThemeNum==3) RewardNewBie.myScript.UlT3L_Popup_In();
+		}
+		else if(PlayerPrefs.GetInt(MyGameEnums.Total_Bullets) < 1){
+			RewardNewBie.myScript.NoBullets_PopUp_On();
+		}
+		else{
+			PlayerPrefs.SetInt(MyGameEnums.Selected_Level,int.Parse(MissionNo));
+			Loading_RS.levelName ="Theme"+ThemeNum+"_1";
+			Application.LoadLevel("Loading_T1");
+		}
 	}
 
 	public void Load_Stars(){

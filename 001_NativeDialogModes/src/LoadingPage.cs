@@ -57,6 +57,7 @@ public class LoadingPage : MonoBehaviour
             if (_async.progress >= 0.85f)
             {
                 ChangeScene = true;
+                _async.allowSceneActivation = ChangeScene;
             }
         }
     }

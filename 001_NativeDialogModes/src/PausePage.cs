@@ -118,7 +118,7 @@ public class PausePage : MonoBehaviour {
 				{
 					Time.timeScale = 1;
 					// Stores the current scene name before going through Loading_T1.
-					LoadingT1.levelName = Application.loadedLevelName;
+					Loading_RS.levelName = Application.loadedLevelName;
 					Application.LoadLevel("Loading_T1");
 				}
 			}
@@ -133,7 +133,7 @@ public class PausePage : MonoBehaviour {
 					SoundManager.myScript.Stop_Ambience();
 					SoundManager.myScript.Sound_Menu.GetComponent<AudioSource>().Play();
 					PlayerPrefs.SetInt(MyGameEnums.CameFrom, 0);
-					LoadingT1.levelName = "Menu";
+					Loading_RS.levelName = "Menu";
 					Application.LoadLevel("Loading_T1");
 				}
 			}

@@ -22,6 +22,12 @@ public class RewardNewBie : MonoBehaviour
 	public GUITexture RPanel_Gold;
 	public GUITexture RPanel_HealthKit;
 
+	// What the bullets, cash, gold and health kit panels give.
+	public int Gift_Bullets=20;
+	public int Gift_Cash=500;
+	public int Gift_Gold=10;
+	public int Gift_HealthKits=2;
+
 	public GUITexture Btn_Collect_Sniper;
 	public GUITexture Btn_Collect_Armour;
 	public GUITexture Btn_Collect_Bullets;
@@ -285,6 +291,7 @@ public class RewardNewBie : MonoBehaviour
 		if (Btn_Collect_Sniper.GetScreenRect().Contains(Pos) && Is_Btn_Collect_Sniper==true)
 		{
 			SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
+			Gift_Unlock(MyGameEnums.Ul_Sniper_Count[0]);
 			// Collecting closes the current panel and opens the next one 0.4 s later. That is just
 			// after the 0.3 s shrink of the outgoing panel, so the two panels barely overlap. The
 			// order is Sniper, Armour, Bullets, Cash, Gold, HealthKit.
@@ -295,6 +302,7 @@ public class RewardNewBie : MonoBehaviour
 		if (Btn_Collect_Armour.GetScreenRect().Contains(Pos) && Is_Btn_Collect_Armour==true)
 		{
 			SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
+			Gift_Unlock(MyGameEnums.Ul_Armour_Count[0]);
 			Reward_Armour_Out();
 			Invoke("Reward_Bullet_In",0.4f);
 		}
@@ -302,6 +310,7 @@ public class RewardNewBie : MonoBehaviour
 		if (Btn_Collect_Bullets.GetScreenRect().Contains(Pos) && Is_Btn_Collect_Bullets==true)
 		{
 			SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
+			Gift_Add(MyGameEnums.Total_Bullets,Gift_Bullets);
 			Reward_Bullet_Out();
 			Invoke("Reward_Cash_In",0.4f);
 		}
@@ -309,6 +318,7 @@ public class RewardNewBie : MonoBehaviour
 		if (Btn_Collect_Cash.GetScreenRect().Contains(Pos) && Is_Btn_Collect_Cash==true)
 		{
 			SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
+			Gift_Add(MyGameEnums.Total_Cash,Gift_Cash);
 			Reward_Cash_Out();
 			Invoke("Reward_Gold_In",0.4f);
 		}
@@ -316,6 +326,7 @@ public class RewardNewBie : MonoBehaviour
 		if (Btn_Collect_Gold.GetScreenRect().Contains(Pos) && Is_Btn_Collect_Gold==true)
 		{
 			SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
+			Gift_Add(MyGameEnums.Total_Gold,Gift_Gold);
 			Reward_Gold_Out();
 			Invoke("Reward_HealthKit_In",0.4f);
 		}
@@ -325,6 +336,7 @@ public class RewardNewBie : MonoBehaviour
 		if (Btn_Collect_HealthKit.GetScreenRect().Contains(Pos) && Is_Btn_Collect_HealthKit==true)
 		{
 			SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
+			Gift_Add(MyGameEnums.Total_HealthPacks,Gift_HealthKits);
 			Reward_HealthKit_Out();
 		}
 
@@ -493,6 +505,21 @@ public class RewardNewBie : MonoBehaviour
 
 
 	}///ButtonEventUp...
+
+	/// <summary>
+	/// The first sniper and armour are kept as "true", as a purchase keeps them.
+	/// </summary>
+	void Gift_Unlock(string Key)
+	{
+		PlayerPrefs.SetString(Key,"true");
+		Menu_TheMission.myScript.Get_Prefs();
+	}
+
+	void Gift_Add(string Key,int Amount)
+	{
+		PlayerPrefs.SetInt(Key,PlayerPrefs.GetInt(Key)+Amount);
+		Menu_TheMission.myScript.Get_Prefs();
+	}
 
 
 
