@@ -103,11 +103,11 @@ namespace UnityEngine
 				SphereCollider sphere = go.GetComponent<SphereCollider>();
 				if (sphere == null || !go.activeInHierarchy) continue;
 				Vector3 toCentre = go.transform.position - origin;
-				float along = Vector3.Dot(toCentre, d);
-				float side = Vector3.Dot(toCentre, toCentre) - along * along;
-				if (side > sphere.radius * sphere.radius) continue;
-				float half = System.MathF.Sqrt(sphere.radius * sphere.radius - side);
-				float t = along - half >= 0 ? along - half : 0;
+				double along = Vector3.Dot(toCentre, d), r = sphere.radius;
+				double side = (double)toCentre.x * toCentre.x + (double)toCentre.y * toCentre.y + (double)toCentre.z * toCentre.z - along * along;
+				if (side > r * r) continue;
+				double half = System.Math.Sqrt(r * r - side);
+				float t = (float)(along - half >= 0 ? along - half : 0);
 				if (along + half < 0 || t > maxDistance || (found && t >= hit.distance)) continue;
 				hit = new RaycastHit { transform = go.transform, point = origin + d * t, distance = t };
 				found = true;
