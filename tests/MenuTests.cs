@@ -100,7 +100,7 @@ public class MenuTests
 	public void A_locked_theme_asks_billing_which_answers_unpaid_and_cancel_closes()
 	{
 		Play.Menu();
-		string printed = Play.Printed("tap 0.4 0.55", "wait 0.5", "tap 0.5519 0.33", "wait 0.1");
+		string printed = Play.Printed(() => Play.Do("tap 0.4 0.55", "wait 0.5", "tap 0.5519 0.33", "wait 0.1"));
 		Assert.Contains("unlockalllevelsofhellgate not paid", printed);
 		Assert.Contains("purchaseFailedEvent", printed);
 		Assert.Equal(1, PlayerPrefs.GetInt(MyGameEnums.Ul_Level2_Count));
@@ -108,7 +108,7 @@ public class MenuTests
 
 		Play.Do("wait 1", "tap 0.6 0.55", "wait 0.5");
 		Assert.Equal(0.5f, Play.Alpha(RewardNewBie.myScript.Panel_T3Ul));
-		Assert.DoesNotContain("Billing", Play.Printed("tap 0.375 0.33", "wait 0.1"));
+		Assert.DoesNotContain("Billing", Play.Printed(() => Play.Do("tap 0.375 0.33", "wait 0.1")));
 		Assert.Equal(0, Play.Alpha(RewardNewBie.myScript.Panel_T3Ul));
 	}
 

@@ -47,13 +47,13 @@ static class Play
 		foreach (string command in commands) Host.Command(command);
 	}
 
-	/// <summary>What the game printed while it played the commands.</summary>
-	public static string Printed(params string[] commands)
+	/// <summary>What the game printed while it played.</summary>
+	public static string Printed(Action play)
 	{
 		TextWriter console = Console.Out;
 		StringWriter printed = new StringWriter();
 		Console.SetOut(printed);
-		try { Do(commands); }
+		try { play(); }
 		finally { Console.SetOut(console); }
 		return printed.ToString();
 	}
