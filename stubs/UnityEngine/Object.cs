@@ -58,15 +58,13 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>Removes a component from its object.</summary>
 		public static void Destroy(Object target)
 		{
-			if (target is Component c)
-			{
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-				Engine.behaviours.Remove(c as Behaviour);
-			}
-			else ((GameObject)target).Remove();
+			Component c = (Component)target;
+			c.destroyed = true;
+			c.gameObject.components.Remove(c);
+			Engine.behaviours.Remove(c as Behaviour);
 		}
 
 		/// <summary>The components of the type on active objects, in the order the objects were made.</summary>
@@ -77,8 +75,6 @@ namespace UnityEngine
 				if (go.activeInHierarchy) foreach (Component c in go.components) if (c is T t) found.Add(t);
 			return found.ToArray();
 		}
-
-		public override string ToString() => name;
 	}
 
 	public class GameObject : Object
