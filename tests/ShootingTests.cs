@@ -163,6 +163,7 @@ public class ShootingTests
 		Assert.True(EnemyController_New.Is_LevelFailByHealth);
 		Assert.True(GameManager.myScript.Page_LF.activeSelf);
 		Assert.True(Source(SoundManager.myScript.Sound_LF).isPlaying);
+		Assert.Empty(GUI.drawn);
 	}
 
 	[Fact]
