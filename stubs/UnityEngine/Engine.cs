@@ -30,8 +30,6 @@ namespace UnityEngine
 		public static void Load(string scene)
 		{
 			foreach (GameObject go in objects.ToArray()) if (!go.kept && go.transform.parent == null) go.Remove();
-			timers.RemoveAll(t => t.owner == null);
-			routines.RemoveAll(r => r.owner == null);
 			loads.Clear();
 			Application.loadedLevelName = scene;
 			building = true;
