@@ -16,6 +16,8 @@ static class Play
 	{
 		Engine.Reset();
 		GoogleIAB.Forget();
+		// A static outlives scenes, as in a running game; a new install starts with no popup open.
+		RewardNewBie.Is_InRewardPage = false;
 		foreach ((string key, object value) in prefs)
 		{
 			if (value is int number) PlayerPrefs.SetInt(key, number);
