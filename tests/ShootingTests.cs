@@ -90,17 +90,21 @@ public class ShootingTests
 	public void The_first_shot_alerts_every_enemy_to_cover_and_the_boss_comes_last()
 	{
 		Play.Level(3);
+		Vector3 fallen = Play.Enemy(0).transform.parent.position;
 		Play.Shoot(Play.Part(0, 0));
 		Assert.True(Level_EnemyController.myScript.Is_Alert);
+		Assert.Equal(fallen, Play.Enemy(0).transform.parent.position);
 		EnemyController_New second = Play.Enemy(1).transform.parent.GetComponent<EnemyController_New>();
 		Assert.Equal(3, Play.Enemy(1).GetComponent<Animator>().GetInteger("AnimationTo"));
 		Assert.True(second.GunObject.GetComponent<SimpleShootingScript>().Is_Shooting);
 		Assert.Equal(second.CrouchPoint.position, second.transform.position);
 		Assert.False(Level_EnemyController.myScript.Boss[0].activeSelf);
+		Assert.Equal(2, GUI.drawn.Count);
 
 		Play.Shoot(Play.Part(1, 0));
 		Play.Shoot(Play.Part(2, 0));
 		Assert.True(Level_EnemyController.myScript.Boss[0].activeSelf);
+		Assert.Single(GUI.drawn);
 		Play.Shoot(Play.Part(3, 1));
 		Assert.Equal(50, Play.Enemy(3).Enemy_Helath);
 		Play.Shoot(Play.Part(3, 2));
@@ -152,6 +156,7 @@ public class ShootingTests
 	{
 		Play.Level(1);
 		Play.Shoot(GameObject.Find("Oil_Barrel"));
+		Play.Do("wait 0.7");
 		Assert.Equal(94, GameManager.myScript.Player_Health);
 		Assert.Equal(282, GUI_PlayerLifebar.myScript.GetComponent<GUITexture>().pixelInset.width, 3);
 

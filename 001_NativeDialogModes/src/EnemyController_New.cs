@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves an enemy: once alerted or hurt it runs to its crouch point and its gun starts shooting.
+/// Moves an enemy: once alerted or hurt it runs to its crouch point, where its gun starts shooting.
+/// A hidden boss makes the run once it shows; a dead enemy stops where it fell.
 /// </summary>
 public class EnemyController_New : MonoBehaviour {
 
@@ -21,14 +22,15 @@ public class EnemyController_New : MonoBehaviour {
 			return;
 		Is_GoingToCrouch=true;
 		Body.GetComponent<Animator>().SetInteger("AnimationTo",3);
-		GunObject.GetComponent<SimpleShootingScript>().Is_Shooting=true;
 	}
 
 	void Update () {
-		if(Is_GoingToCrouch)
+		if(Is_GoingToCrouch && !Body.Is_Dead)
 		{
 			transform.position=Vector3.MoveTowards(transform.position,CrouchPoint.position,Speed*Time.deltaTime);
 			Is_GoingToCrouch=transform.position!=CrouchPoint.position;
+			if(!Is_GoingToCrouch)
+				GunObject.GetComponent<SimpleShootingScript>().Is_Shooting=true;
 		}
 	}
 }
