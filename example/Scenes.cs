@@ -78,6 +78,21 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>The sound and music toggles on their buttons, kept in the "Sound" and "Music" prefs.</summary>
+	static void Toggles(GUITexture soundButton, GUITexture musicButton)
+	{
+		Sound_RS sound = soundButton.gameObject.AddComponent<Sound_RS>();
+		sound.Sound_Btn = soundButton;
+		sound.Prefs_String = "Sound";
+		sound.Sound_On_Texture = new Texture { name = "Sound_On" };
+		sound.Sound_Off_Texture = new Texture { name = "Sound_Off" };
+		Music_RS music = musicButton.gameObject.AddComponent<Music_RS>();
+		music.Sound_Btn = musicButton;
+		music.Prefs_String = "Music";
+		music.Sound_On_Texture = new Texture { name = "Music_On" };
+		music.Sound_Off_Texture = new Texture { name = "Music_Off" };
+	}
+
 	static void Menu()
 	{
 		Sounds();
@@ -85,16 +100,7 @@ public static class Scenes
 		Add<GameVar>("GameVar");
 		Add<InAppPurchaseManager>("InAppPurchaseManager");
 
-		Sound_RS sound = Picture("Btn_Sound", 0.05f, 0.92f, 0.06f, 0.1f).gameObject.AddComponent<Sound_RS>();
-		sound.Sound_Btn = sound.GetComponent<GUITexture>();
-		sound.Prefs_String = "Sound";
-		sound.Sound_On_Texture = new Texture { name = "Sound_On" };
-		sound.Sound_Off_Texture = new Texture { name = "Sound_Off" };
-		Music_RS music = Picture("Btn_Music", 0.12f, 0.92f, 0.06f, 0.1f).gameObject.AddComponent<Music_RS>();
-		music.Sound_Btn = music.GetComponent<GUITexture>();
-		music.Prefs_String = "Music";
-		music.Sound_On_Texture = new Texture { name = "Music_On" };
-		music.Sound_Off_Texture = new Texture { name = "Music_Off" };
+		Toggles(Picture("Btn_Sound", 0.05f, 0.92f, 0.06f, 0.1f), Picture("Btn_Music", 0.12f, 0.92f, 0.06f, 0.1f));
 
 		Menu_TheMission menu = Add<Menu_TheMission>("Menu_TheMission");
 		menu.Text_Cash = Label("Text_Cash", 0.6f, 0.95f);
@@ -257,6 +263,7 @@ public static class Scenes
 		pause.Btn_Mg = Picture("Btn_MoreGames", 0.5f, 0.24f, 0.2f, 0.1f, 0.5f, pause.Pause_Page);
 		pause.Btn_Sound = Picture("Btn_PauseSound", 0.4f, 0.12f, 0.06f, 0.1f, 0.5f, pause.Pause_Page);
 		pause.Btn_Music = Picture("Btn_PauseMusic", 0.6f, 0.12f, 0.06f, 0.1f, 0.5f, pause.Pause_Page);
+		Toggles(pause.Btn_Sound, pause.Btn_Music);
 		pause.Text_Target = Label("Pause_Target", 0.5f, 0.85f, "", pause.Pause_Page);
 		pause.Text_TargetText = Label("Pause_TargetMoney", 0.8f, 0.85f, "", pause.Pause_Page);
 		pause.Text_BossName = Label("Pause_BossName", 0.5f, 0.75f, "", pause.Pause_Page);

@@ -14,6 +14,9 @@ public class ControlsTests
 		float left = TimerScript.myScript.TimerTime;
 		Play.Do("wait 1");
 		Assert.Equal(left, TimerScript.myScript.TimerTime);
+		Play.Do("tap 0.6 0.12");
+		Assert.Equal("false", PlayerPrefs.GetString("Music"));
+		Assert.Equal(0, SoundManager.myScript.Sound_InGame_B4Shoot.GetComponent<AudioSource>().volume);
 		Assert.Contains("Ads: more games asked", Play.Printed(() => Play.Do("tap 0.5 0.24")));
 
 		Play.Do("tap 0.5 0.6");
