@@ -115,7 +115,7 @@ public class GameManager : MonoBehaviour {
 		if(Application.loadedLevelName.StartsWith("Theme"))
 		{
 			int Theme=int.Parse(Application.loadedLevelName.Substring(5,1));
-			string Ul_Count= Theme==1 ? MyGameEnums.Ul_Level1_Count : Theme==2 ? MyGameEnums.Ul_Level2_Count : MyGameEnums.Ul_Level3_Count;
+			string Ul_Count=LevelDetails.Get_UlCount(Theme);
 			if(PlayerPrefs.GetInt(Ul_Count)<Level+1)
 				PlayerPrefs.SetInt(Ul_Count,Level+1);
 

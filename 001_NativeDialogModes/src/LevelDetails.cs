@@ -114,9 +114,13 @@ public class LevelDetails : MonoBehaviour {
 		}
 	}
 
+	/// <summary>The key of a theme's unlocked level count.</summary>
+	public static string Get_UlCount(int Theme){
+		return Theme==1 ? MyGameEnums.Ul_Level1_Count : Theme==2 ? MyGameEnums.Ul_Level2_Count : MyGameEnums.Ul_Level3_Count;
+	}
+
 	void Level_Tap(){
-		string Ul_Count= ThemeNum==1 ? MyGameEnums.Ul_Level1_Count : ThemeNum==2 ? MyGameEnums.Ul_Level2_Count : MyGameEnums.Ul_Level3_Count;
-		if(PlayerPrefs.GetInt(Ul_Count) < int.Parse(MissionNo)){
+		if(PlayerPrefs.GetInt(Get_UlCount(ThemeNum)) < int.Parse(MissionNo)){
 			if(ThemeNum==1) RewardNewBie.myScript.UlT1L_Popup_In();
 			if(ThemeNum==2) RewardNewBie.myScript.UlT2L_Popup_In();
 			if(ThemeNum==3) RewardNewBie.myScript.UlT3L_Popup_In();
