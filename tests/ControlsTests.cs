@@ -16,7 +16,7 @@ public class ControlsTests
 		Assert.Equal(left, TimerScript.myScript.TimerTime);
 		Play.Do("tap 0.6 0.12");
 		Assert.Equal("false", PlayerPrefs.GetString("Music"));
-		Assert.Equal(0, SoundManager.myScript.Sound_InGame_B4Shoot.GetComponent<AudioSource>().volume);
+		Assert.Equal(0, Play.Source(SoundManager.myScript.Sound_InGame_B4Shoot).volume);
 		Assert.Contains("Ads: more games asked", Play.Printed(() => Play.Do("tap 0.5 0.24")));
 
 		Play.Do("tap 0.5 0.6");
@@ -32,8 +32,8 @@ public class ControlsTests
 		Play.Do("tap 0.95 0.92", "tap 0.5 0.36");
 		Assert.Equal(0, PlayerPrefs.GetInt(MyGameEnums.CameFrom));
 		Assert.Equal("Menu", Loading_RS.levelName);
-		Assert.True(SoundManager.myScript.Sound_Menu.GetComponent<AudioSource>().isPlaying);
-		Assert.False(SoundManager.myScript.Sound_Helicopter.GetComponent<AudioSource>().isPlaying);
+		Assert.True(Play.Source(SoundManager.myScript.Sound_Menu).isPlaying);
+		Assert.False(Play.Source(SoundManager.myScript.Sound_Helicopter).isPlaying);
 	}
 
 	[Fact]

@@ -3,8 +3,6 @@ using Xunit;
 
 public class LevelTests
 {
-	static AudioSource Source(GameObject sound) => sound.GetComponent<AudioSource>();
-
 	[Fact]
 	public void Level_setup_follows_the_chosen_level_and_tracks_it_once()
 	{
@@ -16,7 +14,7 @@ public class LevelTests
 		Assert.Equal(levels.Cam_Pos[3].transform.position, Camera.main.transform.position);
 		Assert.Same(levels.SkyBox_Night1, RenderSettings.skybox);
 		Assert.Equal(levels.Fog_Night, RenderSettings.fogColor);
-		Assert.True(Source(SoundManager.myScript.Sound_Theme1_2).isPlaying && Source(SoundManager.myScript.Sound_Theme1_2).loop);
+		Assert.True(Play.Source(SoundManager.myScript.Sound_Theme1_2).isPlaying && Play.Source(SoundManager.myScript.Sound_Theme1_2).loop);
 		Assert.Equal(levels.Level_Target1[3], levels.Text_Target.text);
 		Assert.Equal("+350", levels.Text_TargetMoney.text);
 		Assert.Equal("''HARVEY MORAN''", levels.Text_BossName.text);
@@ -33,7 +31,7 @@ public class LevelTests
 		Play.Level(3, "Theme3_1");
 		Assert.True(LevelManager.myScript.Theme_Obj[0].activeSelf);
 		Assert.Same(LevelManager.myScript.SkyBox_Day3, RenderSettings.skybox);
-		Assert.True(Source(SoundManager.myScript.Sound_Theme3_1).isPlaying);
+		Assert.True(Play.Source(SoundManager.myScript.Sound_Theme3_1).isPlaying);
 		Assert.Equal("''PAUL CUCCINNI''", LevelManager.myScript.Text_BossName.text);
 	}
 
@@ -119,7 +117,7 @@ public class LevelTests
 		Play.Level(1, "Theme2_1", (MyGameEnums.Total_Cash, 100));
 		for (int enemy = 0; enemy < 3; enemy++) Play.Shoot(Play.Part(enemy, 0));
 		Assert.True(GameManager.myScript.Page_LC.activeSelf);
-		Assert.True(Source(SoundManager.myScript.Sound_LC).isPlaying);
+		Assert.True(Play.Source(SoundManager.myScript.Sound_LC).isPlaying);
 		Assert.False(GameManager.myScript.Is_GameStarted);
 		Assert.Equal(250, PlayerPrefs.GetInt(MyGameEnums.Total_Cash));
 		Assert.Equal(2, PlayerPrefs.GetInt(MyGameEnums.Ul_Level2_Count));

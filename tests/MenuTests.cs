@@ -3,15 +3,13 @@ using Xunit;
 
 public class MenuTests
 {
-	static AudioSource Source(GameObject sound) => sound.GetComponent<AudioSource>();
-
 	[Fact]
 	public void Sound_button_toggles_the_effects_on_a_press_and_release_over_it()
 	{
 		Play.Menu();
 		Play.Do("tap 0.05 0.92");
 		Assert.Equal("false", PlayerPrefs.GetString("Sound"));
-		Assert.Equal(0, Source(SoundManager.myScript.Sound_Bullet).volume);
+		Assert.Equal(0, Play.Source(SoundManager.myScript.Sound_Bullet).volume);
 		Assert.Equal("Sound_Off", GameObject.Find("Btn_Sound").GetComponent<GUITexture>().texture.name);
 
 		Play.Do("drag 0.3 0.5 0.05 0.92");
@@ -19,20 +17,20 @@ public class MenuTests
 
 		Play.Do("tap 0.05 0.92");
 		Assert.Equal("true", PlayerPrefs.GetString("Sound"));
-		Assert.Equal(1, Source(SoundManager.myScript.Sound_Bullet).volume);
-		Assert.Equal(0.5f, Source(SoundManager.myScript.Sound_BtnNext).volume);
+		Assert.Equal(1, Play.Source(SoundManager.myScript.Sound_Bullet).volume);
+		Assert.Equal(0.5f, Play.Source(SoundManager.myScript.Sound_BtnNext).volume);
 	}
 
 	[Fact]
 	public void Music_kept_off_starts_silent_and_a_tap_turns_it_on()
 	{
 		Play.Menu(("Music", "false"));
-		Assert.Equal(0, Source(SoundManager.myScript.Sound_Menu).volume);
+		Assert.Equal(0, Play.Source(SoundManager.myScript.Sound_Menu).volume);
 
 		Play.Do("tap 0.12 0.92");
 		Assert.Equal("true", PlayerPrefs.GetString("Music"));
-		Assert.Equal(1, Source(SoundManager.myScript.Sound_Menu).volume);
-		Assert.Equal(0.2f, Source(SoundManager.myScript.Sound_Theme2_1).volume);
+		Assert.Equal(1, Play.Source(SoundManager.myScript.Sound_Menu).volume);
+		Assert.Equal(0.2f, Play.Source(SoundManager.myScript.Sound_Theme2_1).volume);
 	}
 
 	[Fact]

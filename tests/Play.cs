@@ -82,4 +82,6 @@ static class Play
 	}
 
 	public static float Alpha(GUITexture picture) => picture.color.a;
+
+	public static AudioSource Source(GameObject sound) => sound.GetComponent<AudioSource>();
 }

@@ -3,7 +3,6 @@ using Xunit;
 
 public class ShootingTests
 {
-	static AudioSource Source(GameObject sound) => sound.GetComponent<AudioSource>();
 	static int Bullets => PlayerPrefs.GetInt(MyGameEnums.Total_Bullets);
 
 	[Fact]
@@ -49,7 +48,7 @@ public class ShootingTests
 		Assert.Equal(1, GameManager.myScript.Count_HeadShots);
 		Assert.True(BulletScript.myScript.HeadShot_Obj.activeSelf);
 		Assert.True(Camera.main.fieldOfView > 63);
-		Assert.True(Source(SoundManager.myScript.Sound_InGame_Aftr).isPlaying);
+		Assert.True(Play.Source(SoundManager.myScript.Sound_InGame_Aftr).isPlaying);
 
 		Play.Do("key RightControl");
 		Assert.Equal(9, Bullets);
@@ -167,7 +166,7 @@ public class ShootingTests
 		Assert.Equal(0, GameManager.myScript.Player_Health);
 		Assert.True(EnemyController_New.Is_LevelFailByHealth);
 		Assert.True(GameManager.myScript.Page_LF.activeSelf);
-		Assert.True(Source(SoundManager.myScript.Sound_LF).isPlaying);
+		Assert.True(Play.Source(SoundManager.myScript.Sound_LF).isPlaying);
 		Assert.Empty(GUI.drawn);
 	}
 
