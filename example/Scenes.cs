@@ -225,12 +225,11 @@ public static class Scenes
 		arrows.target = new GameObject[0];
 		arrows.target2 = new GameObject[10];
 
-		// The bars take their full size one frame after they start, so they start at 1 and before GameManager feeds them.
 		GUI_LifeBar enemyLife = Bar("GUI_LifeBar", 0.42f, 0.84f, 200, 16).gameObject.AddComponent<GUI_LifeBar>();
-		enemyLife.mf_Percentage = 1;
+		enemyLife.mf_Percentage = 100;
 		enemyLife.GetComponent<GUITexture>().enabled = false;
 		GUI_PlayerLifebar playerLife = Bar("GUI_PlayerLifebar", 0.02f, 0.04f, 300, 20).gameObject.AddComponent<GUI_PlayerLifebar>();
-		playerLife.mf_Percentage = 1;
+		playerLife.mf_Percentage = 100;
 		playerLife.Blood_Effects = new[] { Picture("Blood1", 0.5f, 0.5f, 1, 1, 0), Picture("Blood2", 0.5f, 0.5f, 1, 1, 0) };
 
 		GameManager game = Add<GameManager>("GameManager");

@@ -16,9 +16,9 @@ public class GUI_LifeBar : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// Reads the inset through Invoke rather than directly, so it is captured after Start
-		// returns and every later resize uses it as the full size.
-		Invoke( "SetBasicRect", 0f );
+		// Captured here, before the first Update resizes the inset, so every resize uses it as the
+		// full size.
+		SetBasicRect();
 	}
 	
 	void SetBasicRect(){

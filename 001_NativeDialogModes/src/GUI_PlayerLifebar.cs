@@ -21,7 +21,7 @@ public class GUI_PlayerLifebar : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Invoke( "SetBasicRect", 0f );
+		SetBasicRect();
 	}
 	
 	void SetBasicRect(){
