@@ -258,7 +258,7 @@ public class LevelManager : MonoBehaviour
 											" "};									//20
 
             Level_EnemyCounts = new int[] { 3, 4, 4, 4, 5, 5, 5, 5, 4, 5, 5, 4, 5, 4, 10, 7, 4, 7, 3, 5 };
-            Level_EnemyBossCounts = new int[] { 0, 0, 1, 1, 0, 0, 1, 0, 1, 0, 0, 1, 0, 1, 100, 0, 1, 0, 1, 0 };
+            Level_EnemyBossCounts = new int[] { 0, 0, 1, 1, 0, 0, 1, 0, 1, 0, 0, 1, 0, 1, 0, 0, 1, 0, 1, 0 };
         }
         #endregion
 

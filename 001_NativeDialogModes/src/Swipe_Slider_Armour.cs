@@ -148,7 +148,7 @@ public class Swipe_Slider_Armour : MonoBehaviour {
 		if(dragObj.transform.position.y>=0.478f)
 		{
 			dragObj.transform.position=Vector3.Lerp(dragObj.transform.position,new Vector3(dragObj.transform.position.x,0.478f,dragObj.transform.position.z),10*Time.deltaTime);
-			Scroller.transform.position=Vector3.Lerp(Scroller.transform.position,new Vector3(Scroller.transform.position.x,0.19f,Scroller.transform.position.z),10*Time.deltaTime);
+			Scroller.transform.position=Vector3.Lerp(Scroller.transform.position,new Vector3(Scroller.transform.position.x,0.019f,Scroller.transform.position.z),10*Time.deltaTime);
 			
 		}
 		

@@ -43,7 +43,7 @@ public class ZoomSlider_Script : MonoBehaviour {
 			}
 			
 			//Touch up Events
-			if(MyTouch.phase == TouchPhase.Ended)
+			if(MyTouch.phase == TouchPhase.Ended && MyTouch.fingerId == MyTouch_Id)
 			{
 				ZoomScript.myScript.Touch_Enable = false;
 				GetComponent<GUITexture>().transform.localScale = new Vector3(0.0f,0.0f,0);
