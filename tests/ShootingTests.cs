@@ -6,7 +6,7 @@ public class ShootingTests
 	static int Bullets => PlayerPrefs.GetInt(MyGameEnums.Total_Bullets);
 
 	[Fact]
-	public void Aiming_at_an_enemy_marks_it_and_aiming_at_the_ground_loses_it()
+	public void Aiming_at_an_enemy_marks_it_and_aiming_at_the_ground_a_dead_enemy_or_the_sky_loses_it()
 	{
 		Play.Level(1);
 		BulletScript gun = BulletScript.myScript;
@@ -31,6 +31,24 @@ public class ShootingTests
 		Assert.False(gun.TargetTex[1].gameObject.activeSelf);
 		Assert.False(GameManager.myScript.Text_EnemyName.enabled);
 		Assert.False(GameManager.myScript.Enemy_LifeBar.GetComponent<GUITexture>().enabled);
+
+		// A dead enemy and the empty sky are lost alike.
+		Play.Do("wait 1");
+		Play.Shoot(Play.Part(0, 0));
+		Assert.True(Play.Enemy(0).Is_Dead);
+		Play.Aim(Play.Part(2, 0));
+		Play.Do("wait 0.1");
+		Assert.True(gun.TargetTex[1].gameObject.activeSelf);
+		Play.Aim(Play.Part(0, 0));
+		Play.Do("wait 0.1");
+		Assert.True(gun.TargetTex[0].gameObject.activeSelf);
+		Assert.False(GameManager.myScript.Text_EnemyName.enabled);
+		Play.Aim(Play.Part(2, 0));
+		Play.Do("wait 0.1");
+		Camera.main.transform.eulerAngles = new Vector3(-80, 0, 0);
+		Play.Do("wait 0.1");
+		Assert.True(gun.TargetTex[0].gameObject.activeSelf);
+		Assert.False(GameManager.myScript.Text_EnemyName.enabled);
 	}
 
 	[Fact]

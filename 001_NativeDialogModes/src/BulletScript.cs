@@ -104,6 +104,10 @@ public class BulletScript : MonoBehaviour
                     TempObj2 = hit.transform.parent.parent.parent.parent.parent.parent.parent.gameObject;
                     FoundTarget();
                 }
+                else
+                {
+                    LostTarget();
+                }
             }
             //------------
             else if (hit.transform.tag == "Chest")
@@ -112,6 +116,10 @@ public class BulletScript : MonoBehaviour
                 {
                     TempObj2 = hit.transform.parent.gameObject;
                     FoundTarget();
+                }
+                else
+                {
+                    LostTarget();
                 }
             }
 
@@ -124,6 +132,10 @@ public class BulletScript : MonoBehaviour
                     TempObj2 = hit.transform.parent.parent.parent.parent.parent.gameObject;
                     FoundTarget();
                 }
+                else
+                {
+                    LostTarget();
+                }
             }
             //----------
             else if (hit.transform.tag == "Legs")
@@ -132,6 +144,10 @@ public class BulletScript : MonoBehaviour
                 {
                     TempObj2 = hit.transform.parent.gameObject;
                     FoundTarget();
+                }
+                else
+                {
+                    LostTarget();
                 }
             }
 
@@ -142,6 +158,10 @@ public class BulletScript : MonoBehaviour
                     TempObj2 = hit.transform.parent.parent.gameObject;
                     FoundTarget();
                 }
+                else
+                {
+                    LostTarget();
+                }
             }
 
 
@@ -150,6 +170,10 @@ public class BulletScript : MonoBehaviour
                 LostTarget();
             }
 
+        }
+        else
+        {
+            LostTarget();
         }
     }
     public void ShootBullet()
