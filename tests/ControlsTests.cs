@@ -85,7 +85,7 @@ public class ControlsTests
 		WayPointsScript_R runner = Play.Enemy(0).transform.parent.GetComponent<WayPointsScript_R>();
 		Play.Do("wait 20");
 		Assert.False(runner.enabled);
-		Assert.True(runner.transform.position.z > 68);
+		Assert.True(Vector3.Distance(runner.transform.position, runner.waypoints[1].position) <= runner.waypointRadius);
 
 		Play.Level(15);
 		runner = Play.Enemy(0).transform.parent.GetComponent<WayPointsScript_R>();

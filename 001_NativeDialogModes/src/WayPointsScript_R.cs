@@ -39,12 +39,14 @@ public class WayPointsScript_R : MonoBehaviour {
 			targetwaypoint++;		
 			if(targetwaypoint >= waypoints.Length)
 			{	
-             	// Without loop the object stops here; the wrap to zero already happened, so it
-             	// ends targeting the first point.
+             	// Without loop the object stops here, before it turns back to the first point.
              	targetwaypoint = 0;
 
 				if(!loop)
+				{
 					this.enabled = false;
+					return;
+				}
 				
 				if (loop)
 				{
