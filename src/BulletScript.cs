@@ -22,7 +22,7 @@ public class BulletScript : MonoBehaviour
 
     bool ReadyToShoot = true;
 
-    float SpeedOfEnmey;
+    float SpeedOfEnemy;
 
     GameObject TempObj;
 

@@ -20,7 +20,7 @@ public class LoadingPage : MonoBehaviour
     private LoadingProgressBar _ProgressBar;
     [SerializeField]
     private bool IsRestMenuAnimation;
-    float targeTimer = 1f;
+    float targetTimer = 1f;
 
     void Start()
     {
@@ -33,11 +33,11 @@ public class LoadingPage : MonoBehaviour
 
     void LoadNextScene()
     {
-        StartCoroutine(loadLEvelTest());
+        StartCoroutine(LoadLevelAsync());
     }
 
     #region Load_Asynchronously
-    IEnumerator loadLEvelTest()
+    IEnumerator LoadLevelAsync()
     {
         // An empty name starts no load.
         if (LevelName == string.Empty) yield break;

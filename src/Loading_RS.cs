@@ -13,7 +13,7 @@ public class Loading_RS : MonoBehaviour {
     public GUITexture LoadingScreen;
 
     //define percentage value
-    int PercentageVale = 0;
+    int PercentageValue = 0;
 
     //define text for percentage value
     public GUIText Text_Per;
@@ -36,7 +36,7 @@ public class Loading_RS : MonoBehaviour {
         // The load starts only after the level is fully streamed and the counter has reached 100.
         if (Application.GetStreamProgressForLevel(levelName) == 1.0f)
         {
-            if (PercentageVale == 100)
+            if (PercentageValue == 100)
             {
                 Invoke("LoadLevel", 0f);
             }
@@ -78,10 +78,10 @@ public class Loading_RS : MonoBehaviour {
     void PercentageInc()
     {
         // The counter stops at 100, the value Update waits for.
-        if(PercentageVale < 100)
+        if(PercentageValue < 100)
         {
-            PercentageVale = PercentageVale + 1;
-            Text_Per.text = "" + PercentageVale + "%";
+            PercentageValue = PercentageValue + 1;
+            Text_Per.text = "" + PercentageValue + "%";
         }
     }
 }

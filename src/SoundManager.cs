@@ -62,10 +62,10 @@ public class SoundManager : MonoBehaviour {
 	/// Null is ignored, so callers may pass an unassigned slot. A non-null object must carry an
 	/// AudioSource.
 	/// </summary>
-	public void PlaySound(GameObject SoudObj)
+	public void PlaySound(GameObject SoundObj)
 	{
-		if(SoudObj != null)
-		SoudObj.GetComponent<AudioSource>().Play();
+		if(SoundObj != null)
+		SoundObj.GetComponent<AudioSource>().Play();
 	}
 
 	/// <summary>

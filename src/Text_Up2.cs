@@ -29,7 +29,7 @@ public class Text_Up2 : MonoBehaviour {
 	}
 	
 	
-	public void TextUp (GUIText Text_Source,int String_ToShow, string Symble)
+	public void TextUp (GUIText Text_Source,int Number_ToShow, string Symbol)
 	{
 		if(Text_Source !=  null)
 		{
@@ -38,8 +38,8 @@ public class Text_Up2 : MonoBehaviour {
 		
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",1,"time",0,"delay",0,"easetype",iTween.EaseType.linear));
 		
-		// Symble goes directly before the number, e.g. "+" and 25 show "+25".
-		GetComponent<GUIText>().text=Symble+string.Empty+String_ToShow.ToString();
+		// Symbol goes directly before the number, e.g. "+" and 25 show "+25".
+		GetComponent<GUIText>().text=Symbol+string.Empty+Number_ToShow.ToString();
 		
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.1,"easetype",iTween.EaseType.linear));
 		

@@ -56,10 +56,10 @@ public class TextureRotation : MonoBehaviour
 	
 	void OnGUI()
 	{
-		SHowTargetTextureUsingList();
+		ShowTargetTextureUsingList();
 	}
 	
-	void SHowTargetTextureUsingList()
+	void ShowTargetTextureUsingList()
 	{
 		foreach(GameObject enemy in target2)
 		{
