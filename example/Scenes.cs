@@ -279,8 +279,8 @@ public static class Scenes
 		GameObject headShot = Hidden("HeadShot");
 		Headshot_Script banner = headShot.AddComponent<Headshot_Script>();
 		banner.Head = Picture("HeadShot_Head", 0.5f, 0.7f, 0.08f, 0.12f, 0, headShot);
-		banner.HeadShot_leters = new GUITexture[8];
-		for (int i = 0; i < 8; i++) banner.HeadShot_leters[i] = Picture("HeadShot_Letter" + (i + 1), 0.35f + 0.04f * i, 0.6f, 0.04f, 0.07f, 0, headShot);
+		banner.HeadShot_Letters = new GUITexture[8];
+		for (int i = 0; i < 8; i++) banner.HeadShot_Letters[i] = Picture("HeadShot_Letter" + (i + 1), 0.35f + 0.04f * i, 0.6f, 0.04f, 0.07f, 0, headShot);
 
 		BulletScript bullets = camera.AddComponent<BulletScript>();
 		camera.AddComponent<CameraController>();
@@ -289,7 +289,7 @@ public static class Scenes
 		bullets.Btn_Shoot = Picture("Btn_Shoot", 0.9f, 0.15f, 0.1f, 0.16f);
 		bullets.HeadShot_Obj = headShot;
 		bullets.BlackPng = Picture("BlackPng", 0.5f, 0.5f, 1, 1, 0);
-		bullets.Panle_OuofBullets = Panel("Panel_OutOfBullets");
+		bullets.Panel_OutOfBullets = Panel("Panel_OutOfBullets");
 		bullets.Btn_Store = Picture("Btn_Store", 0.5f, 0.35f, 0.14f, 0.1f, 0);
 		bullets.Smoke_Effect = Obj("Smoke", null, 0, -500);
 

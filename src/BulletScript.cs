@@ -14,7 +14,7 @@ public class BulletScript : MonoBehaviour
     public int UsedBullets;
     public GameObject TempObj2;
     public GUITexture BlackPng;
-    public GUITexture Panle_OuofBullets;
+    public GUITexture Panel_OutOfBullets;
     public GUITexture Btn_Store;
 
     public GameObject Smoke_Effect;
@@ -251,7 +251,7 @@ public class BulletScript : MonoBehaviour
                             // Health is zeroed before CheckDead2 runs, and Is_Dead is set only
                             // afterwards. A second head shot on the same enemy fails the check
                             // above and does nothing.
-                            Temp.gameObject.GetComponent<EnemyDetails>().Enemy_Helath = 0;
+                            Temp.gameObject.GetComponent<EnemyDetails>().Enemy_Health = 0;
                             GameManager.myScript.EnemyLife = 0;
                             Temp.gameObject.GetComponent<EnemyDetails>().CheckDead2();
 
@@ -282,7 +282,7 @@ public class BulletScript : MonoBehaviour
                         }
 
                         // A chest hit costs 50. Starting from 100, two chest hits leave 0.
-                        hit.transform.parent.parent.parent.parent.parent.GetComponent<EnemyDetails>().Enemy_Helath -= 50;
+                        hit.transform.parent.parent.parent.parent.parent.GetComponent<EnemyDetails>().Enemy_Health -= 50;
                         hit.transform.parent.parent.parent.parent.parent.GetComponent<EnemyDetails>().CheckDead();
 
                         // The hit reaction is only started when AnimationTo is not 5, 3 or 1.
@@ -315,7 +315,7 @@ public class BulletScript : MonoBehaviour
                             hit.transform.parent.GetComponent<EnemyDetails>().Is_Hurted = true;
                         }
 
-                        hit.transform.parent.GetComponent<EnemyDetails>().Enemy_Helath -= 50;
+                        hit.transform.parent.GetComponent<EnemyDetails>().Enemy_Health -= 50;
                         hit.transform.parent.GetComponent<EnemyDetails>().CheckDead();
 
                         if (hit.transform.parent.GetComponent<Animator>().GetInteger("AnimationTo") != 5)
@@ -355,7 +355,7 @@ public class BulletScript : MonoBehaviour
 
                         // A leg hit costs 35. Starting from 100, it takes three leg hits: 65, 30,
                         // then -5.
-                        hit.transform.parent.GetComponent<EnemyDetails>().Enemy_Helath -= 35;
+                        hit.transform.parent.GetComponent<EnemyDetails>().Enemy_Health -= 35;
                         hit.transform.parent.GetComponent<EnemyDetails>().CheckDead();
 
                         if (hit.transform.parent.GetComponent<Animator>().GetInteger("AnimationTo") != 3)
@@ -391,7 +391,7 @@ public class BulletScript : MonoBehaviour
                             hit.transform.parent.parent.GetComponent<EnemyDetails>().Is_Hurted = true;
                         }
 
-                        hit.transform.parent.parent.GetComponent<EnemyDetails>().Enemy_Helath -= 35;
+                        hit.transform.parent.parent.GetComponent<EnemyDetails>().Enemy_Health -= 35;
                         hit.transform.parent.parent.GetComponent<EnemyDetails>().CheckDead();
 
                         if (hit.transform.parent.parent.GetComponent<Animator>().GetInteger("AnimationTo") != 3)
@@ -449,8 +449,8 @@ public class BulletScript : MonoBehaviour
     {
         // Dims the screen to 0.45 and shows the out-of-bullets panel.
         iTween.FadeTo(BlackPng.gameObject, iTween.Hash("alpha", 0.45, "time", 0.2, "delay", 0, "easetype", iTween.EaseType.linear));
-        iTween.FadeTo(Panle_OuofBullets.gameObject, iTween.Hash("alpha", 0.5, "time", 0, "delay", 0, "easetype", iTween.EaseType.linear));
-        iTween.ScaleTo(Panle_OuofBullets.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.4, "delay", 0, "easetype", iTween.EaseType.easeOutBounce));
+        iTween.FadeTo(Panel_OutOfBullets.gameObject, iTween.Hash("alpha", 0.5, "time", 0, "delay", 0, "easetype", iTween.EaseType.linear));
+        iTween.ScaleTo(Panel_OutOfBullets.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.4, "delay", 0, "easetype", iTween.EaseType.easeOutBounce));
 
         // Raising the store button to 0.5 after 0.3 seconds is what lets ButtonEventDown accept a
         // store tap.
@@ -481,7 +481,7 @@ public class BulletScript : MonoBehaviour
         GameManager.myScript.Text_EnemyName.text = "" + TempObj2.GetComponent<EnemyDetails>().Enemy_Name;
         // Called every frame while aimed at a live enemy, so the life display follows its current
         // health.
-        GameManager.myScript.EnemyLife = TempObj2.GetComponent<EnemyDetails>().Enemy_Helath;
+        GameManager.myScript.EnemyLife = TempObj2.GetComponent<EnemyDetails>().Enemy_Health;
         GameManager.myScript.Check_EnemyLife_On();
     }
 

@@ -8,7 +8,7 @@ public class EnemyDetails : MonoBehaviour {
 
 	public bool Is_Dead;
 	public bool Is_Hurted;
-	public int Enemy_Helath=100;
+	public int Enemy_Health=100;
 	public string Enemy_Name;
 	public GameObject Arrow;
 	public GameObject Blood_HeadShot;
@@ -18,7 +18,7 @@ public class EnemyDetails : MonoBehaviour {
 	/// </summary>
 	public void CheckDead()
 	{
-		if(Enemy_Helath<=0 && !Is_Dead)
+		if(Enemy_Health<=0 && !Is_Dead)
 		{
 			Is_Dead=true;
 			GetComponent<Animator>().SetInteger("AnimationTo",5);

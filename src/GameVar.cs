@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GameVar : MonoBehaviour {
 	public static GameVar myScript;
-	public static int GameControlles;
+	public static int GameControls;
 	// Use this for initialization
 
 	void Awake()
@@ -12,10 +12,10 @@ public class GameVar : MonoBehaviour {
 	void Start () {
 
 		if (Application.platform == RuntimePlatform.Android) {
-			GameControlles =3;
+			GameControls =3;
 		} else {
 
-			GameControlles=1;
+			GameControls=1;
 		}
 	}
 	

@@ -34,7 +34,7 @@ public class MyGameEnums : MonoBehaviour {
             "Ul_Sniper_Count4","Ul_Sniper_Count5","Ul_Sniper_Count6","Ul_Sniper_Count7","Ul_Sniper_Count8",
             "Ul_Sniper_Count9","Ul_Sniper_Count10"};
 	
-	public static string Total_UlSinpers = "Total_UlSinpers1";
+	public static string Total_UlSnipers = "Total_UlSinpers1";
 	
 	public static string Selected_Sniper = "Selected_Sniper1";
 	

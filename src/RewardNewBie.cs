@@ -15,7 +15,7 @@ public class RewardNewBie : MonoBehaviour
 
 	public GUITexture Black_Png;
 
-	public GUITexture RPanel_Sinper;
+	public GUITexture RPanel_Sniper;
 	public GUITexture RPanel_Armour;
 	public GUITexture RPanel_Bullets;
 	public GUITexture RPanel_Cash;
@@ -532,8 +532,8 @@ public class RewardNewBie : MonoBehaviour
 		iTween.FadeTo (Black_Png.gameObject, iTween.Hash ("alpha", 0.45, "time", 0.2, "delay", 0,"easetype",iTween.EaseType.linear));
 
 		// Alpha is set instantly, then the panel bounces up from zero scale.
-		iTween.FadeTo (RPanel_Sinper.gameObject, iTween.Hash ("alpha", 0.5, "time", 0, "delay", 0,"easetype",iTween.EaseType.linear));
-		iTween.ScaleTo (RPanel_Sinper.gameObject, iTween.Hash ("x",0, "y", 0, "time", 0.4, "delay", 0,"easetype",iTween.EaseType.easeOutBounce));
+		iTween.FadeTo (RPanel_Sniper.gameObject, iTween.Hash ("alpha", 0.5, "time", 0, "delay", 0,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo (RPanel_Sniper.gameObject, iTween.Hash ("x",0, "y", 0, "time", 0.4, "delay", 0,"easetype",iTween.EaseType.easeOutBounce));
 		// The collect button fades in after a 0.3 s delay, so it cannot be tapped until the panel
 		// has mostly grown in.
 		iTween.FadeTo (Btn_Collect_Sniper.gameObject, iTween.Hash ("alpha", 0.5,"time",0,"delay",0.3,"easetype",iTween.EaseType.linear));
@@ -546,8 +546,8 @@ public class RewardNewBie : MonoBehaviour
 	/// </summary>
 	void Reward_Sniper_Out()
 	{
-		iTween.FadeTo (RPanel_Sinper.gameObject, iTween.Hash ("alpha", 0,"time", 0.5, "delay", 0,"easetype",iTween.EaseType.linear));
-		iTween.ScaleTo(RPanel_Sinper.gameObject,iTween.Hash ("x",-0.4720, "y",-0.3895, "time", 0.3, "delay", 0,"easetype",iTween.EaseType.linear));
+		iTween.FadeTo (RPanel_Sniper.gameObject, iTween.Hash ("alpha", 0,"time", 0.5, "delay", 0,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo(RPanel_Sniper.gameObject,iTween.Hash ("x",-0.4720, "y",-0.3895, "time", 0.3, "delay", 0,"easetype",iTween.EaseType.linear));
 		// The button disappears instantly, so the press check rejects further taps during the
 		// close animation.
 		iTween.FadeTo (Btn_Collect_Sniper.gameObject, iTween.Hash ("alpha", 0,"time",0,"delay",0,"easetype",iTween.EaseType.linear));

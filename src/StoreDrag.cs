@@ -23,7 +23,7 @@ public class StoreDrag : MonoBehaviour {
 	
 	public float ydiff;
 	
-	public float initx;
+	public float inity;
 	public float offset;
 	
 	public float Maxlimit;
@@ -51,7 +51,7 @@ public class StoreDrag : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown(0))
 		    {
-			initx=Input.mousePosition.y;
+			inity=Input.mousePosition.y;
 			onpress=true;
 		}
 		
@@ -65,10 +65,10 @@ public class StoreDrag : MonoBehaviour {
 		if(onpress==true)
 		{
 			
-			// Per-frame finger delta; initx is reset each frame so ydiff is movement since the
+			// Per-frame finger delta; inity is reset each frame so ydiff is movement since the
 			// last frame, not since the press.
-			ydiff=Input.mousePosition.y-initx;
-			initx=Input.mousePosition.y;
+			ydiff=Input.mousePosition.y-inity;
+			inity=Input.mousePosition.y;
 			offset=ydiff*0.001f;
 			
 			// Deltas under 0.1 pixels count as a still finger, which isMoving reports.

@@ -24,7 +24,7 @@ public class Swipe_Slider_Armour : MonoBehaviour {
 	
 	public float ydiff;
 	
-	public float initx;
+	public float inity;
 	public float offset;
 	
 	public float Maxlimit;
@@ -92,7 +92,7 @@ public class Swipe_Slider_Armour : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0))
 		    {
 			
-			initx=Input.mousePosition.y;
+			inity=Input.mousePosition.y;
 			onpress=true;
 		}
 		
@@ -107,8 +107,8 @@ public class Swipe_Slider_Armour : MonoBehaviour {
 		if(Is_OnTexture==true && onpress==true)
 		{
 			
-			ydiff=Input.mousePosition.y-initx;
-			initx=Input.mousePosition.y;
+			ydiff=Input.mousePosition.y-inity;
+			inity=Input.mousePosition.y;
 			// Screen pixels map to world units at 0.001, then doubled on the list, e.g. a 50 pixel
 			// move shifts it 0.1.
 			offset=ydiff*0.001f;

@@ -21,7 +21,7 @@ public class Swipe_Slider_SL1 : MonoBehaviour {
 	
 	public float ydiff;
 	
-	public float initx;
+	public float inity;
 	public float offset;
 	
 	public float Maxlimit;
@@ -50,7 +50,7 @@ public class Swipe_Slider_SL1 : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown(0))
 		    {
-			initx=Input.mousePosition.y;
+			inity=Input.mousePosition.y;
 			onpress=true;
 		}
 		
@@ -65,8 +65,8 @@ public class Swipe_Slider_SL1 : MonoBehaviour {
 		if(onpress==true) 
 		{
 			
-			ydiff=Input.mousePosition.y-initx;
-			initx=Input.mousePosition.y;
+			ydiff=Input.mousePosition.y-inity;
+			inity=Input.mousePosition.y;
 			offset=ydiff*0.001f;
 			
 			if(ydiff<0.1f && ydiff>-0.1f)

@@ -23,7 +23,7 @@ public class Swipe_Slider_Sniper : MonoBehaviour {
 	
 	public float ydiff;
 	
-	public float initx;
+	public float inity;
 	public float offset;
 	
 	public float Maxlimit;
@@ -86,7 +86,7 @@ public class Swipe_Slider_Sniper : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown(0))
 		    {
-			initx=Input.mousePosition.y;
+			inity=Input.mousePosition.y;
 			onpress=true;
 		}
 		
@@ -101,8 +101,8 @@ public class Swipe_Slider_Sniper : MonoBehaviour {
 		if(onpress==true && Is_OnTexture==true)
 		{
 			
-			ydiff=Input.mousePosition.y-initx;
-			initx=Input.mousePosition.y;
+			ydiff=Input.mousePosition.y-inity;
+			inity=Input.mousePosition.y;
 			offset=ydiff*0.001f;
 			
 			if(ydiff<0.1f && ydiff>-0.1f)

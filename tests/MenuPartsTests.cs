@@ -60,10 +60,10 @@ public class MenuPartsTests
 	public void GameVar_picks_the_control_mode_by_platform()
 	{
 		Play.Menu();
-		Assert.Equal(1, GameVar.GameControlles);
+		Assert.Equal(1, GameVar.GameControls);
 		Application.platform = RuntimePlatform.Android;
 		Host.Load("Menu");
-		Assert.Equal(3, GameVar.GameControlles);
+		Assert.Equal(3, GameVar.GameControls);
 	}
 
 	[Fact]

@@ -40,7 +40,7 @@ public class MenuTests
 		RewardNewBie reward = RewardNewBie.myScript;
 		Assert.True(RewardNewBie.Is_InRewardPage);
 		Play.Do("wait 2.5");
-		Assert.Equal(0.5f, Play.Alpha(reward.RPanel_Sinper));
+		Assert.Equal(0.5f, Play.Alpha(reward.RPanel_Sniper));
 
 		Play.Do("tap 0.5 0.3", "wait 1");
 		Assert.Equal("true", PlayerPrefs.GetString(MyGameEnums.Ul_Sniper_Count[0]));
@@ -59,7 +59,7 @@ public class MenuTests
 		Host.Load("Menu");
 		Play.Do("wait 2.5");
 		Assert.False(RewardNewBie.Is_InRewardPage);
-		Assert.Equal(0, Play.Alpha(RewardNewBie.myScript.RPanel_Sinper));
+		Assert.Equal(0, Play.Alpha(RewardNewBie.myScript.RPanel_Sniper));
 	}
 
 	[Fact]

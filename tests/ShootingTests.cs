@@ -72,7 +72,7 @@ public class ShootingTests
 		Assert.Equal(9, Bullets);
 		Play.Do("wait 1");
 		Assert.Equal(60, Camera.main.fieldOfView);
-		Assert.Equal(0.5f, BulletScript.myScript.HeadShot_Obj.GetComponent<Headshot_Script>().HeadShot_leters[7].color.a);
+		Assert.Equal(0.5f, BulletScript.myScript.HeadShot_Obj.GetComponent<Headshot_Script>().HeadShot_Letters[7].color.a);
 		Play.Do("wait 0.7");
 		Assert.False(BulletScript.myScript.HeadShot_Obj.activeSelf);
 	}
@@ -88,7 +88,7 @@ public class ShootingTests
 		Play.Aim(Play.Part(1, 1));
 		Play.Do("tap 0.9 0.15");
 		EnemyDetails enemy = Play.Enemy(1);
-		Assert.Equal(50, enemy.Enemy_Helath);
+		Assert.Equal(50, enemy.Enemy_Health);
 		Assert.True(enemy.Is_Hurted);
 		Assert.Equal(3, enemy.GetComponent<Animator>().GetInteger("AnimationTo"));
 		Play.Do("wait 1.1");
@@ -99,7 +99,7 @@ public class ShootingTests
 		Assert.False(enemy.transform.parent.GetComponent<EnemyController_New>().GunObject.GetComponent<SimpleShootingScript>().Is_Shooting);
 
 		Play.Shoot(Play.Part(2, 2));
-		Assert.Equal(65, Play.Enemy(2).Enemy_Helath);
+		Assert.Equal(65, Play.Enemy(2).Enemy_Health);
 		Assert.Equal(6, Bullets);
 	}
 
@@ -123,9 +123,9 @@ public class ShootingTests
 		Assert.True(Level_EnemyController.myScript.Boss[0].activeSelf);
 		Assert.Single(GUI.drawn);
 		Play.Shoot(Play.Part(3, 1));
-		Assert.Equal(50, Play.Enemy(3).Enemy_Helath);
+		Assert.Equal(50, Play.Enemy(3).Enemy_Health);
 		Play.Shoot(Play.Part(3, 2));
-		Assert.Equal(15, Play.Enemy(3).Enemy_Helath);
+		Assert.Equal(15, Play.Enemy(3).Enemy_Health);
 		Assert.False(GameManager.myScript.Page_LC.activeSelf);
 		Play.Shoot(Play.Part(3, 0));
 		Assert.True(GameManager.myScript.Page_LC.activeSelf);
@@ -156,7 +156,7 @@ public class ShootingTests
 	{
 		Play.Level(1, "Theme1_1", (MyGameEnums.Total_Bullets, 0), (MyGameEnums.FirstTime, "false"));
 		Play.Do("key RightControl", "wait 0.4");
-		Assert.Equal(0.5f, Play.Alpha(BulletScript.myScript.Panle_OuofBullets));
+		Assert.Equal(0.5f, Play.Alpha(BulletScript.myScript.Panel_OutOfBullets));
 		Assert.Equal(0.5f, Play.Alpha(BulletScript.myScript.Btn_Store));
 
 		Play.Do("tap 0.5 0.35");
