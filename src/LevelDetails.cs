@@ -33,10 +33,10 @@ public class LevelDetails : MonoBehaviour {
 			if(PlayerPrefs.GetInt(MyGameEnums.Ul_Level1_Count) >= int.Parse(MissionNo)){
 				
 				if(Is_TwoLines){
-					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName.ToString(); 
+					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName; 
 				}
 				else{
-					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName.ToString(); 
+					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName; 
 				}
 				
 				Text_Level[0].GetComponent<GUIText>().color =Color.black;
@@ -55,10 +55,10 @@ public class LevelDetails : MonoBehaviour {
 			if(PlayerPrefs.GetInt(MyGameEnums.Ul_Level2_Count) >= int.Parse(MissionNo)){
 				
 				if(Is_TwoLines){
-					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName.ToString(); 
+					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName; 
 				}
 				else{
-					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName.ToString(); 
+					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName; 
 				}
 				
 				Text_Level[0].GetComponent<GUIText>().color =Color.black;
@@ -77,10 +77,10 @@ public class LevelDetails : MonoBehaviour {
 			if(PlayerPrefs.GetInt(MyGameEnums.Ul_Level3_Count) >= int.Parse(MissionNo)){
 				
 				if(Is_TwoLines){
-					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName.ToString(); 
+					Text_Level[0].GetComponent<GUIText>().text ="Mission\n"+MissionName; 
 				}
 				else{
-					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName.ToString(); 
+					Text_Level[0].GetComponent<GUIText>().text ="Mission "+MissionName; 
 				}
 				
 				Text_Level[0].GetComponent<GUIText>().color =Color.black;
@@ -96,7 +96,7 @@ public class LevelDetails : MonoBehaviour {
 			}
 		}
 
-		Text_Level[1].GetComponent<GUIText>().text =MissionNo.ToString();
+		Text_Level[1].GetComponent<GUIText>().text =MissionNo;
 
 	}
 	

@@ -265,7 +265,7 @@ public class LevelManager : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android)
         {
             // The ad call gets the level number itself, not the array index.
-            AdsManager.mee.IngameAd((myScript.SelectedLevel));
+            AdsManager.mee.IngameAd(myScript.SelectedLevel);
         }
 
         // Runs last so that the level it records is the one chosen above.
@@ -381,7 +381,7 @@ public class LevelManager : MonoBehaviour
             Theme_Obj[0].gameObject.SetActive(true);
             GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
             GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-            RenderSettings.skybox = (SkyBox_Day1);
+            RenderSettings.skybox = SkyBox_Day1;
             RenderSettings.fogColor = Fog_Day;
             // Sound is optional. Without a SoundManager the scenery and camera are still set up.
             if (SoundManager.myScript != null)
@@ -401,7 +401,7 @@ public class LevelManager : MonoBehaviour
                 Theme_Obj[1].gameObject.SetActive(true);
                 GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
                 GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-                RenderSettings.skybox = (SkyBox_Night1);
+                RenderSettings.skybox = SkyBox_Night1;
                 RenderSettings.fogColor = Fog_Night;
                 if (SoundManager.myScript != null)
                 {
@@ -415,7 +415,7 @@ public class LevelManager : MonoBehaviour
                 Theme_Obj[0].gameObject.SetActive(true);
                 GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
                 GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-                RenderSettings.skybox = (SkyBox_Day1);
+                RenderSettings.skybox = SkyBox_Day1;
                 RenderSettings.fogColor = Fog_Day;
                 if (SoundManager.myScript != null)
                 {
@@ -432,7 +432,7 @@ public class LevelManager : MonoBehaviour
                 Theme_Obj[1].gameObject.SetActive(true);
                 GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
                 GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-                RenderSettings.skybox = (SkyBox_Night2);
+                RenderSettings.skybox = SkyBox_Night2;
                 RenderSettings.fogColor = Fog_Night2;
                 if (SoundManager.myScript != null)
                 {
@@ -445,7 +445,7 @@ public class LevelManager : MonoBehaviour
                 Theme_Obj[0].gameObject.SetActive(true);
                 GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
                 GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-                RenderSettings.skybox = (SkyBox_Day2);
+                RenderSettings.skybox = SkyBox_Day2;
                 RenderSettings.fogColor = Fog_Day2;
                 if (SoundManager.myScript != null)
                 {
@@ -461,7 +461,7 @@ public class LevelManager : MonoBehaviour
                 Theme_Obj[1].gameObject.SetActive(true);
                 GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
                 GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-                RenderSettings.skybox = (SkyBox_Night3);
+                RenderSettings.skybox = SkyBox_Night3;
                 RenderSettings.fogColor = Fog_Night3;
                 if (SoundManager.myScript != null)
                 {
@@ -474,7 +474,7 @@ public class LevelManager : MonoBehaviour
                 Theme_Obj[0].gameObject.SetActive(true);
                 GameCamera.transform.position = Cam_Pos[SelectedLevel - 1].transform.position;
                 GameCamera.transform.eulerAngles = Cam_Pos[SelectedLevel - 1].transform.eulerAngles;
-                RenderSettings.skybox = (SkyBox_Day3);
+                RenderSettings.skybox = SkyBox_Day3;
                 RenderSettings.fogColor = Fog_Day3;
                 if (SoundManager.myScript != null)
                 {

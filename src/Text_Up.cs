@@ -39,7 +39,7 @@ public class Text_Up : MonoBehaviour {
 		// Alpha is reset to 1 instantly so a number reused mid-fade starts fully visible.
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",1,"time",0,"delay",0,"easetype",iTween.EaseType.linear));
 		
-		GetComponent<GUIText>().text="-"+Number_ToShow.ToString();
+		GetComponent<GUIText>().text="-"+Number_ToShow;
 		
 		// Fades out over one second while rising 0.055 in local Y.
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.1,"easetype",iTween.EaseType.linear));

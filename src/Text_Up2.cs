@@ -39,7 +39,7 @@ public class Text_Up2 : MonoBehaviour {
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",1,"time",0,"delay",0,"easetype",iTween.EaseType.linear));
 		
 		// Symbol goes directly before the number, e.g. "+" and 25 show "+25".
-		GetComponent<GUIText>().text=Symbol+string.Empty+Number_ToShow.ToString();
+		GetComponent<GUIText>().text=Symbol+Number_ToShow;
 		
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.1,"easetype",iTween.EaseType.linear));
 		

@@ -54,7 +54,7 @@ public class ZoomSlider_Script : MonoBehaviour {
 		//Multitouch Ends Here
 		else
 		{
-		//Single touch кац╕e Starts Here
+		//Single touch Starts Here
 		
 			 if(Input.GetMouseButtonDown(0))
 			 {
@@ -79,7 +79,7 @@ public class ZoomSlider_Script : MonoBehaviour {
 			}
 			GetComponent<GUITexture>().transform.localScale = new Vector3(0.0f,0.0f,0);
 		}
-		//Single touch кац╕e Ends Here
+		//Single touch Ends Here
 		}
 	
 	}
