@@ -21,7 +21,7 @@ public class LevelDetails : MonoBehaviour {
 		 if(PlayerPrefs.HasKey(MyGameEnums.Ul_Level3_Count)==false) {
 		     PlayerPrefs.SetInt(MyGameEnums.Ul_Level3_Count,1);        
 		 }
-		for(int i=0;i<60;i++){
+		for(int i=0;i<MyGameEnums.LevelStars.Length;i++){
 			if(PlayerPrefs.HasKey(MyGameEnums.LevelStars[i])==false) {
 				PlayerPrefs.SetInt(MyGameEnums.LevelStars[i],0);    
 			}
