@@ -44,17 +44,17 @@ public class Music_RS : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown(0)) 
 		{
-			MovementControl(Input.mousePosition);
+			ButtonEventDown(Input.mousePosition);
 		}		
 		if (Input.GetMouseButtonUp(0)) 
 		{
-		    MovementControl2(Input.mousePosition);
+		    ButtonEventUp(Input.mousePosition);
 		}
 		
 	}
 	
 	
-	void MovementControl(Vector2 position) 
+	void ButtonEventDown(Vector2 position) 
 	{  
 		if (Sound_Btn.GetScreenRect().Contains(position)) 
 		{
@@ -64,7 +64,7 @@ public class Music_RS : MonoBehaviour {
 				
 	}
 	
-	void MovementControl2 (Vector2 position)
+	void ButtonEventUp (Vector2 position)
 	{
 		
 		// Press and release must both land on the button, so a drag onto or off it does nothing.

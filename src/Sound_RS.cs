@@ -48,19 +48,19 @@ public class Sound_RS : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		    {
-			MovementControl(Input.mousePosition);
+			ButtonEventDown(Input.mousePosition);
 		}
 		
 		if (Input.GetMouseButtonUp(0))
 		    {
-			MovementControl2(Input.mousePosition);
+			ButtonEventUp(Input.mousePosition);
 		}
 	}
 	
 	
 	
 	
-	void MovementControl (Vector2 position)
+	void ButtonEventDown (Vector2 position)
 	{
 
 		// A toggle needs both press and release inside the button; this records the press half.
@@ -72,7 +72,7 @@ public class Sound_RS : MonoBehaviour
 	}
 	
 	
-	void MovementControl2 (Vector2 position)
+	void ButtonEventUp (Vector2 position)
 	{
 
 		if (Sound_Btn.GetScreenRect().Contains(position) && Is_SoundBtn==true)
