@@ -32,13 +32,13 @@ public class GUI_PlayerLifebar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Resizes only on change, but Blood_Alfa below still runs every frame.
+		// Resizes only on change, but Blood_Alpha below still runs every frame.
 		if(f_PercentageVisible != mf_Percentage ){
 			f_PercentageVisible = mf_Percentage;
 			SetPercentage( f_PercentageVisible );
 		}
 		
-		Blood_Alfa();
+		Blood_Alpha();
 	}
 	
 	void SetPercentage( float percentageToShow ){
@@ -54,7 +54,7 @@ public class GUI_PlayerLifebar : MonoBehaviour {
 		GetComponent< GUITexture >().pixelInset = _TextureCurrentRect;
 	}
 	
-	void Blood_Alfa(){
+	void Blood_Alpha(){
 		// Alpha works out to 10 / mf_Percentage - 0.1: 0 at 100, 0.1 at 50, 0.9 at 10, so the
 		// blood fades in as health drops.
 		Blood_Effects[0].GetComponent< GUITexture >().color = new Color(0.5f,0.5f,0.5f,(100f / (mf_Percentage * 1000f) - 0.001f) *100f);

@@ -10,14 +10,14 @@ public class GearNewScript : MonoBehaviour {
 	public GameObject guitextureObj ;
 	bool touchenable=false;
 	Vector2 pos;
-	public static bool IsReversGear;
+	public static bool IsReverseGear;
 	bool FirstClick;
 	// Use this for initialization
 	void Start () {
-		IsReversGear =false;
+		IsReverseGear =false;
 		FirstClick =true;
 		Input.multiTouchEnabled = true;
-		IsReversGear = false;
+		IsReverseGear = false;
 
 
 	}
@@ -47,14 +47,14 @@ public class GearNewScript : MonoBehaviour {
 				{
 					guitextureObj.transform.position  = new Vector2 (guitextureObj.transform.position.x,0.65f);
 					print("Drive Gear");
-					IsReversGear =false;
+					IsReverseGear =false;
 				}
 				
 				if(pos.y <= 0.575f && pos.y >= 0f)
 				{
 					guitextureObj.transform.position  = new Vector2 (guitextureObj.transform.position.x,0.525f);
 					print("Reverse Gear");
-					IsReversGear =true;
+					IsReverseGear =true;
 					
 				}
 			}

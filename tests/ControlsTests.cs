@@ -71,10 +71,10 @@ public class ControlsTests
 		Play.Level(1);
 		Transform lever = GameObject.Find("Gear").transform;
 		Play.Do("drag 0.06 0.65 0.06 0.52");
-		Assert.True(GearNewScript.IsReversGear);
+		Assert.True(GearNewScript.IsReverseGear);
 		Assert.Equal(0.525f, lever.position.y);
 		Play.Do("drag 0.06 0.525 0.06 0.7");
-		Assert.False(GearNewScript.IsReversGear);
+		Assert.False(GearNewScript.IsReverseGear);
 		Assert.Equal(0.65f, lever.position.y);
 	}
 
